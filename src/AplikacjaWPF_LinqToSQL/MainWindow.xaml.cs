@@ -25,7 +25,7 @@ namespace AplikacjaWPF_LinqToSQL
             MessageBox.Show(listaOsób.Count().ToString());
 
             var osoby =
-                from osoba in (IQueryable<Osoba>)listaOsób
+                from osoba in listaOsób
                 where osoba.Wiek >= 18
                 orderby osoba.Nazwisko, osoba.Imię
                 select new {osoba.Imię, osoba.Nazwisko, osoba.Wiek};
@@ -44,7 +44,7 @@ namespace AplikacjaWPF_LinqToSQL
         private void button1_Click(object sender, RoutedEventArgs e)
         {
             var osoby =
-                from osoba in (IQueryable<Osoba>)listaOsób
+                from osoba in listaOsób
                 where osoba.Wiek < 40
                 select osoba;
 
