@@ -90,19 +90,19 @@ namespace AplikacjaWPF_LinqToSQL
     [Table(Name = "Osoba")]
     public class Osoba
     {
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Name = "Id", IsPrimaryKey = true, CanBeNull = false)]
+        [Column(Name = "Id", IsPrimaryKey = true, CanBeNull = false)]
         public int Id;
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(CanBeNull = false)]
+        [Column(CanBeNull = false)]
         public string Imię;
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(CanBeNull = false)]
+        [Column(CanBeNull = false)]
         public string Nazwisko;
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(CanBeNull = false)]
+        [Column(CanBeNull = false)]
         public int Wiek;
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(CanBeNull = true)]
+        [Column(CanBeNull = true)]
         public int? NumerTelefonu;
     }
 }
